@@ -1,0 +1,7 @@
+namespace Torleren.Platform.Tasks
+{
+	public interface ITaskQueue
+	{
+		void Enqueue(ITask task);
+	}
+}
