@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Torleren.Platform.Browse;
 using Torleren.Platform.Tasks;
 using Torleren.Platform.Xml;
 
