@@ -47,10 +47,6 @@ namespace Torleren.Platform.Browse
 			var path = (string)node.Key;
 			var children = new List<IBrowseNode>();
 			var branch = _treeCache.GetBranch(path);
-			// Child keys are full paths, so a later load of that child can look up its branch
-			// directly.
-			var childPath = (string)null;
-			var childItem = default(T);
 
 			// Branches are added before leaves, so children list sub-branches first in cache
 			// order.
@@ -58,8 +54,10 @@ namespace Torleren.Platform.Browse
 			{
 				foreach (var child in branch.Branch)
 				{
-					childPath = TreeCache.CreateChildPath(path, child.Name);
-					childItem = CreateBranchItem(child, childPath);
+					// Child keys are full paths, so a later load of that child can look up its
+					// branch directly.
+					var childPath = TreeCache.CreateChildPath(path, child.Name);
+					var childItem = CreateBranchItem(child, childPath);
 					children.Add(new BrowseNode<T>(this, childPath, childItem, node, true));
 				}
 			}
@@ -68,8 +66,8 @@ namespace Torleren.Platform.Browse
 			{
 				foreach (var child in branch.Leaf)
 				{
-					childPath = TreeCache.CreateChildPath(path, child.Name);
-					childItem = CreateLeafItem(child, childPath);
+					var childPath = TreeCache.CreateChildPath(path, child.Name);
+					var childItem = CreateLeafItem(child, childPath);
 					children.Add(new BrowseNode<T>(this, childPath, childItem, node, false));
 				}
 			}
